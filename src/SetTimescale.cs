@@ -19,7 +19,7 @@ public class SetTimescale : MonoBehaviour
     void OnDisable()
     {
         Time.timeScale = _initTimeScale;
-        Time.fixedDeltaTime = _initFixedTimestepRelative;
+        Time.fixedDeltaTime = _initFixedTimestepRelative * _initTimeScale;
     }
 
 
