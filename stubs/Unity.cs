@@ -1,4 +1,4 @@
-// Stand-ins for the Unity engine, post-processing v2, Surge's DisplayObject and NaughtyAttributes' [Button]: what the scripts call.
+// Stand-ins for the Unity engine, post-processing v2, Surge's DisplayObject and NaughtyAttributes' [Button].
 using System;
 using System.Collections.Generic;
 using System.Reflection;

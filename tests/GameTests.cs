@@ -78,6 +78,7 @@ public class GameTests
 		volume.profile = new PostProcessProfile { settings = { blur } };
 		volume.gameObject.AddComponent<SetBlurValue>().volume = volume;
 		Play(1);
+		Assert.Equal(3, blur.BlurSize.value);
 		Application.platform = RuntimePlatform.WebGLPlayer;
 		volume.gameObject.AddComponent<SetBlurValue>().volume = volume;
 		Play(2);
