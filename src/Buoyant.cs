@@ -24,13 +24,11 @@ public class Buoyant : MonoBehaviour
 
         // Lift grows linearly with depth and points against gravity.
         var force = -density * dist * Physics.gravity;
-        var scale = transform.lossyScale;
 
-        var height = scale[_collider.direction] * _collider.height;
+        var height = transform.lossyScale[_collider.direction] * _collider.height;
         // Blends by submerged fraction of the world-space height: depth 1 of height 2 gives the
         // midpoint; Lerp clamps beyond full depth.
-        var drag = Mathf.Lerp(airDrag, fluidDrag, dist / height);
-        _rb.drag = drag;
+        _rb.drag = Mathf.Lerp(airDrag, fluidDrag, dist / height);
         _rb.AddForce(force * Time.deltaTime);
     }
 }
